@@ -33,9 +33,9 @@ namespace TaxeDirecteNet
 		private System.Windows.Forms.Button Btn196;
 		private System.Windows.Forms.Button Btn55;
 		/// <summary>
-		/// Francs per euro: 10 € converts to 65.6957 F.
+		/// Francs per euro: 10 € converts to 65.5957 F.
 		/// </summary>
-		private const decimal m_ETOFF=(decimal)6.56957;
+		private const decimal m_ETOFF=(decimal)6.55957;
 
 		/// <summary>
 		/// Variable nécessaire au concepteur.
