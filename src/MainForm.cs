@@ -36,6 +36,10 @@ namespace TaxeDirecteNet
 		/// Francs per euro: 10 € converts to 65.5957 F.
 		/// </summary>
 		private const decimal m_ETOFF=(decimal)6.55957;
+		/// <summary>
+		/// Vrai pendant qu'un champ écrit l'autre, dont le TextChanged ne doit alors pas répondre.
+		/// </summary>
+		private bool m_MajEnCours=false;
 
 		/// <summary>
 		/// Variable nécessaire au concepteur.
@@ -358,10 +362,11 @@ namespace TaxeDirecteNet
 				// The rate box holds a percentage, so 19.6 becomes the factor 1.196; its minimum
 				// of 0.1 keeps the factor above 1.
 				decimal TauxTVA=1+(decimal)ValTVA.Value/100;
-				// CurrentInfo is read-only, so it is cloned before the franc symbol is changed
-				// below.
+				// CurrentInfo is read-only, so it is cloned before the currency symbols are
+				// changed below.
 				System.Globalization.NumberFormatInfo NumFormatEuro = (System.Globalization.NumberFormatInfo)System.Globalization.NumberFormatInfo.CurrentInfo.Clone();
 				System.Globalization.NumberFormatInfo NumFormatFF = (System.Globalization.NumberFormatInfo)System.Globalization.NumberFormatInfo.CurrentInfo.Clone();
+				NumFormatEuro.CurrencySymbol = "€";
 				NumFormatFF.CurrencySymbol = "F";		// Formate les Nombres spécifiquement en Franc
 				// The typed amount serves as gross for the HT column and as net for the TTC
 				// column: 100 € at 19.6 % gives HT 83.61 and TTC 119.60.
@@ -394,8 +399,10 @@ namespace TaxeDirecteNet
 			if (!decimal.TryParse(EditEuros.Text, out EuroVal))
 				return;
 			decimal FFVal=EuroVal*m_ETOFF;
-			// This raises EditFF_TextChanged, which runs ProcessFF and writes the euro box back.
+			// m_MajEnCours keeps EditFF_TextChanged from writing the euro box back.
+			m_MajEnCours=true;
 			EditFF.Text=(FFVal).ToString();
+			m_MajEnCours=false;
 			Compute(EuroVal);
 		}
 
@@ -405,13 +412,16 @@ namespace TaxeDirecteNet
 			if (!decimal.TryParse(EditFF.Text, out FFVal))
 				return;
 			decimal EuroVal=FFVal/m_ETOFF;
+			m_MajEnCours=true;
 			EditEuros.Text=(EuroVal).ToString();
+			m_MajEnCours=false;
 			Compute(EuroVal);
 		}
 
 		private void EditEuros_TextChanged(object sender, System.EventArgs e)
 		{
-			ProcessEuros();
+			if (!m_MajEnCours)
+				ProcessEuros();
 		}
 
 		private void ValTVA_ValueChanged(object sender, System.EventArgs e)
@@ -422,7 +432,8 @@ namespace TaxeDirecteNet
 
 		private void EditFF_TextChanged(object sender, System.EventArgs e)
 		{
-			ProcessFF();
+			if (!m_MajEnCours)
+				ProcessFF();
 		}
 
 		private void MainForm_Closed(object sender, System.EventArgs e)

@@ -43,6 +43,7 @@ namespace TaxeDirecteNet.Tests
 			using (MainForm form = NewForm())
 			{
 				form.Controls["EditFF"].Text = "1000";
+				Assert.Equal("1000", Text(form, "EditFF"));
 				Assert.Equal("152,44901723741037903399155737", Text(form, "EditEuros"));
 				Assert.Equal("127,47 €", Text(form, "LblEHT"));
 				Assert.Equal("836,12 F", Text(form, "LblFFHT"));
