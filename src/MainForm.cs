@@ -361,7 +361,7 @@ namespace TaxeDirecteNet
 			try {
 				// The rate box holds a percentage, so 19.6 becomes the factor 1.196; its minimum
 				// of 0.1 keeps the factor above 1.
-				decimal TauxTVA=1+(decimal)ValTVA.Value/100;
+				decimal TauxTVA=1+ValTVA.Value/100;
 				// CurrentInfo is read-only, so it is cloned before the currency symbols are
 				// changed below.
 				System.Globalization.NumberFormatInfo NumFormatEuro = (System.Globalization.NumberFormatInfo)System.Globalization.NumberFormatInfo.CurrentInfo.Clone();
