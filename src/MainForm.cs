@@ -398,10 +398,9 @@ namespace TaxeDirecteNet
 			// were.
 			if (!decimal.TryParse(EditEuros.Text, out EuroVal))
 				return;
-			decimal FFVal=EuroVal*m_ETOFF;
 			// m_MajEnCours keeps EditFF_TextChanged from writing the euro box back.
 			m_MajEnCours=true;
-			EditFF.Text=(FFVal).ToString();
+			EditFF.Text=(EuroVal*m_ETOFF).ToString();
 			m_MajEnCours=false;
 			Compute(EuroVal);
 		}
@@ -413,7 +412,7 @@ namespace TaxeDirecteNet
 				return;
 			decimal EuroVal=FFVal/m_ETOFF;
 			m_MajEnCours=true;
-			EditEuros.Text=(EuroVal).ToString();
+			EditEuros.Text=EuroVal.ToString();
 			m_MajEnCours=false;
 			Compute(EuroVal);
 		}
